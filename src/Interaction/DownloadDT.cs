@@ -3,14 +3,10 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using Encore.DataContainers;
-using Philips.Respironics.TherapyDataContainers.PTD.CustomTherapy.Data;
-using Philips.Respironics.TherapyDataContainers.PTD.SCA;
 using Encore.DAL.Serialization;
-using Philips.Respironics.TherapyDataContainers.PTD.Periodic;
 using Philips.Respironics.TherapyDataContainers.Base;
 using Philips.Respironics.TherapyDataContainers.Serialization;
 using Philips.Respironics.TherapyDataContainers.PTD;
-using PTDEventData = Philips.Respironics.TherapyDataContainers.PTD.Events.Data.EventData;
 using Encore.Exception;
 
 namespace EncorePro.DAL.Interface.DataContainers.Interaction
