@@ -16,11 +16,11 @@ namespace DataContainers.Tests
       ImportedEquipment equipment = new ImportedEquipment { Id = 4, Description = "Humidifier", Type = (EquipmentType)2 };
       ImportedNote note = new ImportedNote { Id = 5, NoteText = "Imported", Type = (NoteType)1 };
 
-      Stored.Same(mapping, Stored.RoundTrip(mapping));
-      Stored.Same(entity, Stored.RoundTrip(entity));
-      Stored.Same(user, Stored.RoundTrip(user));
-      Stored.Same(equipment, Stored.RoundTrip(equipment));
-      Stored.Same(note, Stored.RoundTrip(note));
+      Stored.ComesBack(mapping);
+      Stored.ComesBack(entity);
+      Stored.ComesBack(user);
+      Stored.ComesBack(equipment);
+      Stored.ComesBack(note);
     }
   }
 }

@@ -18,10 +18,7 @@ namespace DataContainers.Tests
         MaskReplacementRate = "1 per 6 months"
       };
 
-      InsuranceProviderDT restored = Stored.RoundTrip(provider);
-
-      Stored.Same(provider, restored);
-      Assert.True(provider.Equals(restored));
+      Stored.ComesBackEqual(provider);
     }
   }
 }

@@ -188,70 +188,40 @@ namespace DataContainers.Tests
     [Fact]
     public void DevicePrescriptionsComeBack()
     {
-      DeviceRxDT rx = DeviceRx();
-      AccessoryPrescriptionDT accessory = Accessory();
+      // DeviceRxDT does not write PrescriptionID.
+      Assert.Equal(0, Stored.ComesBackEqual(DeviceRx(), "PrescriptionID").PrescriptionID);
+      Stored.ComesBackEqual(Accessory());
       DevicePrescriptionDT prescription = DevicePrescription();
-
-      DeviceRxDT restoredRx = Stored.RoundTrip(rx);
-      AccessoryPrescriptionDT restoredAccessory = Stored.RoundTrip(accessory);
       DevicePrescriptionDT fromMajor3 = Stored.Read(prescription, "schemaVersionMajor", 3);
-
-      Assert.Equal(0, restoredRx.PrescriptionID);
-      Stored.Same(rx, restoredRx, "PrescriptionID");
-      Stored.Same(accessory, restoredAccessory);
       Stored.Same(prescription, fromMajor3);
-      Assert.True(rx.Equals(restoredRx));
-      Assert.True(accessory.Equals(restoredAccessory));
       Assert.True(prescription.Equals(fromMajor3));
     }
 
     [Fact]
     public void QuestionnairesComeBack()
     {
-      FOSQDT fosq = Fosq();
-      ShortFOSQDT shortFosq = ShortFosq();
-      ESSDT ess = Ess();
-
-      Stored.Same(fosq, Stored.RoundTrip(fosq));
-      Stored.Same(shortFosq, Stored.RoundTrip(shortFosq));
-      Stored.Same(ess, Stored.RoundTrip(ess));
+      Stored.ComesBack(Fosq());
+      Stored.ComesBack(ShortFosq());
+      Stored.ComesBack(Ess());
     }
 
     [Fact]
     public void ComplianceAndContactsComeBack()
     {
-      PhoneInComplianceDT phoneIn = PhoneIn();
-      ComplianceVICDT vic = Vic();
-      PatientContactDT contact = Contact();
-      ReminderInteractionDT reminder = ReminderInteraction();
-
-      PhoneInComplianceDT restoredPhoneIn = Stored.RoundTrip(phoneIn);
-      ComplianceVICDT restoredVic = Stored.RoundTrip(vic);
-      PatientContactDT restoredContact = Stored.RoundTrip(contact);
-      ReminderInteractionDT restoredReminder = Stored.RoundTrip(reminder);
-
-      Stored.Same(phoneIn, restoredPhoneIn);
-      Stored.Same(vic, restoredVic);
-      Stored.Same(contact, restoredContact);
-      Stored.Same(reminder, restoredReminder);
-      Assert.True(phoneIn.Equals(restoredPhoneIn));
-      Assert.True(vic.Equals(restoredVic));
-      Assert.True(contact.Equals(restoredContact));
-      Assert.True(reminder.Equals(restoredReminder));
+      Stored.ComesBackEqual(PhoneIn());
+      Stored.ComesBackEqual(Vic());
+      Stored.ComesBackEqual(Contact());
+      Stored.ComesBackEqual(ReminderInteraction());
     }
 
     [Fact]
     public void DownloadComesBackWithItsSessions()
     {
-      DownloadDT download = Download();
-
-      DownloadDT restored = Stored.RoundTrip(download);
+      DownloadDT restored = Stored.ComesBackEqual(Download());
 
       Assert.Equal(new uint[] { 1, 2 }, restored.Channels.Keys.ToArray());
       Assert.Equal(3, restored.Channels[1].Count);
       Assert.Equal(2, restored.Channels[2].Count);
-      Stored.Same(download, restored);
-      Assert.True(download.Equals(restored));
     }
 
     [Fact]
@@ -293,10 +263,8 @@ namespace DataContainers.Tests
         Format = 2, Suspect = true, Sessions = new List<DeviceSessionDT> { session }
       };
 
-      DownloadInteractionDT restored = Stored.RoundTrip(interaction);
+      DownloadInteractionDT restored = Stored.ComesBackEqual(interaction);
 
-      Stored.Same(interaction, restored);
-      Assert.True(interaction.Equals(restored));
       Assert.True(session.Equals(restored.Sessions[0]));
     }
 
@@ -379,7 +347,7 @@ namespace DataContainers.Tests
     }
 
     [Fact]
-    public void DownloadReadsOlderWaveFormLayouts()
+    public void DownloadReadsOlderLayouts()
     {
       DownloadDT download = Download();
       download.Channels = null;
@@ -411,6 +379,16 @@ namespace DataContainers.Tests
       Assert.Equal((TransportTypes)3, major2.TransportSource);
       Assert.Equal(therapyData, major2.TherapyData);
       Assert.Equal(download.DateCreated, major2.DateCreated);
+
+      // Base major 1 holds only the summary fields and the download interactions.
+      List<DownloadInteractionDT> interactions = new List<DownloadInteractionDT> { new DownloadInteractionDT { DownloadID = 12 } };
+      DownloadDT major1 = Stored.Read(download, "schemaVersionMajor", 1, "downloadSource", 2, "downloadID", 12,
+        "downLoadInteractions", interactions, "downloadVersionMajor", Stored.Omit, "downloadVersionMinor", Stored.Omit,
+        "Version", Stored.Omit, "SerializedType", Stored.Omit, "TherapyData", Stored.Omit, "DeviceFirmwareVersion", Stored.Omit,
+        "DeviceModel", Stored.Omit, "DeviceSerial", Stored.Omit, "TransportSource", Stored.Omit, "WaveFormCount", Stored.Omit);
+      Assert.Equal(new DownloadDT { DownloadID = 12, DownloadSource = (DalTransportTypes)2, DateCreated = download.DateCreated }, major1);
+      Assert.Same(interactions, major1.DownLoadInteractions);
+      Assert.Null(major1.Channels);
     }
 
     [Fact]

@@ -19,11 +19,8 @@ namespace DataContainers.Tests
         EntityID = "O-1", Active = true, IsRegistered = true
       };
 
-      OfficeDT restored = Stored.RoundTrip(office);
-
-      Stored.Same(office, restored);
       // The logo comes back in another array with the same bytes.
-      Assert.True(office.Equals(restored));
+      OfficeDT restored = Stored.ComesBackEqual(office);
       restored.OfficeLogo = new byte[] { 9, 8, 7, 0 };
       Assert.False(office.Equals(restored));
       restored.OfficeLogo = null;

@@ -74,9 +74,8 @@ namespace DataContainers.Tests
     {
       PatientDT patient = Patient();
 
-      PatientDT restored = Stored.RoundTrip(patient);
+      PatientDT restored = Stored.ComesBack(patient);
 
-      Stored.Same(patient, restored);
       Assert.True(patient.PatientSettings[1].Equals(restored.PatientSettings[1]));
       // Equals compares Photo by reference, so the rest is compared with the photo shared.
       restored.Photo = patient.Photo;
@@ -123,13 +122,9 @@ namespace DataContainers.Tests
         DateCreated = new DateTime(2018, 8, 8), ClinicianRole = 4
       };
 
-      PhysicianDT restoredPhysician = Stored.RoundTrip(physician);
-      ClinicianDT restoredClinician = Stored.RoundTrip(clinician);
+      PhysicianDT restoredPhysician = Stored.ComesBackEqual(physician);
+      ClinicianDT restoredClinician = Stored.ComesBackEqual(clinician);
 
-      Stored.Same(physician, restoredPhysician);
-      Stored.Same(clinician, restoredClinician);
-      Assert.True(physician.Equals(restoredPhysician));
-      Assert.True(clinician.Equals(restoredClinician));
       restoredPhysician.LastUpdate = restoredPhysician.LastUpdate.AddTicks(1);
       restoredClinician.ClinicianRole = 5;
       Assert.False(physician.Equals(restoredPhysician));

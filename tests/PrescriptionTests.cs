@@ -33,24 +33,13 @@ namespace DataContainers.Tests
       };
       PrivateLabelDeviceDT device = new PrivateLabelDeviceDT { DeviceCode = "1027", DeviceFile = new byte[] { 5, 6, 7 } };
 
-      EquipmentDT restoredEquipment = Stored.RoundTrip(equipment);
-      PrescriptionHistoryDT restoredHistory = Stored.RoundTrip(history);
-      PrescriptionSettingsDT restoredSetting = Stored.RoundTrip(setting);
-      RxSettingsWrapperDT restoredWrapper = Stored.RoundTrip(wrapper);
-      PrivateLabelDeviceDT restoredDevice = Stored.RoundTrip(device);
-
-      Stored.Same(equipment, restoredEquipment);
-      Stored.Same(history, restoredHistory);
-      // Same compares boxed values by type too, so a decimal value must come back a decimal.
-      Stored.Same(setting, restoredSetting);
-      Stored.Same(wrapper, restoredWrapper);
-      Stored.Same(device, restoredDevice);
-      Assert.True(equipment.Equals(restoredEquipment));
-      Assert.True(history.Equals(restoredHistory));
-      Assert.True(setting.Equals(restoredSetting));
-      Assert.True(wrapper.Equals(restoredWrapper));
+      Stored.ComesBackEqual(equipment);
+      Stored.ComesBackEqual(history);
+      // Boxed values compare by type too, so a decimal value must come back a decimal.
+      Stored.ComesBackEqual(setting);
+      RxSettingsWrapperDT restoredWrapper = Stored.ComesBackEqual(wrapper);
       Assert.True(wrapper.DeviceSettings[0].Equals(restoredWrapper.DeviceSettings[0]));
-      Assert.True(device.Equals(restoredDevice));
+      PrivateLabelDeviceDT restoredDevice = Stored.ComesBackEqual(device);
       restoredDevice.DeviceFile[2] = 8;
       Assert.False(device.Equals(restoredDevice));
     }

@@ -26,13 +26,8 @@ namespace DataContainers.Tests
         DateCreated = new DateTime(2024, 3, 3, 10, 0, 0), NoteGuid = Guid.NewGuid()
       };
 
-      ReminderDT restoredReminder = Stored.RoundTrip(reminder);
-      NoteDT restoredNote = Stored.RoundTrip(note);
-
-      Stored.Same(reminder, restoredReminder);
-      Stored.Same(note, restoredNote);
-      Assert.True(reminder.Equals(restoredReminder));
-      Assert.True(note.Equals(restoredNote));
+      Stored.ComesBackEqual(reminder);
+      Stored.ComesBackEqual(note);
     }
 
     [Fact]

@@ -41,6 +41,27 @@ namespace DataContainers.Tests
     }
 
     /// <summary>
+    /// Writes record, reads it back and asserts that it holds the same values, less the skipped
+    /// properties.
+    /// </summary>
+    public static T ComesBack<T>(T record, params string[] skipped)
+    {
+      T restored = RoundTrip(record);
+      Same(record, restored, skipped);
+      return restored;
+    }
+
+    /// <summary>
+    /// ComesBack, and the record's own Equals holds for what came back.
+    /// </summary>
+    public static T ComesBackEqual<T>(T record, params string[] skipped) where T : IEquatable<T>
+    {
+      T restored = ComesBack(record, skipped);
+      Assert.True(record.Equals(restored));
+      return restored;
+    }
+
+    /// <summary>
     /// The layout that value writes, as a reader gets it back from a stream, with each named key
     /// given a new value or, given Omit, left out; a name that value does not write is added.
     /// </summary>
