@@ -190,8 +190,13 @@ namespace DataContainers.Tests
     {
       // DeviceRxDT does not write PrescriptionID.
       Assert.Equal(0, Stored.ComesBackEqual(DeviceRx(), "PrescriptionID").PrescriptionID);
-      Stored.ComesBackEqual(Accessory());
+      AccessoryPrescriptionDT accessory = Accessory();
+      Stored.ComesBackEqual(accessory);
+      // Read from the very info written, the declared type of each list must fit what it holds.
+      Stored.Same(accessory, Stored.ReadAsWritten(accessory));
       DevicePrescriptionDT prescription = DevicePrescription();
+      Stored.ComesBackEqual(prescription);
+      Stored.Same(prescription, Stored.ReadAsWritten(prescription));
       DevicePrescriptionDT fromMajor3 = Stored.Read(prescription, "schemaVersionMajor", 3);
       Stored.Same(prescription, fromMajor3);
       Assert.True(prescription.Equals(fromMajor3));
@@ -303,7 +308,6 @@ namespace DataContainers.Tests
     {
       Assert.Equal("Invalid Schema Version, 1.0", Stored.Refusal(Vic(), "schemaVersionMajor", 1));
       Assert.Equal("Invalid Schema Version, 3.0", Stored.Refusal(DeviceRx(), "schemaVersionMajor", 3));
-      Assert.Equal("Invalid Schema Version, 4.0", Stored.Refusal(DevicePrescription()));
     }
 
     [Fact]

@@ -77,9 +77,9 @@ namespace DataContainers.Tests
       PatientDT restored = Stored.ComesBack(patient);
 
       Assert.True(patient.PatientSettings[1].Equals(restored.PatientSettings[1]));
-      // Equals compares Photo by reference, so the rest is compared with the photo shared.
-      restored.Photo = patient.Photo;
       Assert.True(patient.Equals(restored));
+      restored.Photo[3] = 5;
+      Assert.False(patient.Equals(restored));
     }
 
     [Fact]

@@ -39,6 +39,9 @@ namespace DataContainers.Tests
       Stored.ComesBackEqual(setting);
       RxSettingsWrapperDT restoredWrapper = Stored.ComesBackEqual(wrapper);
       Assert.True(wrapper.DeviceSettings[0].Equals(restoredWrapper.DeviceSettings[0]));
+      // A setting with no value yet compares like any other.
+      Assert.True(new DeviceRxSettingsDT().Equals(new DeviceRxSettingsDT()));
+      Assert.False(new PrescriptionSettingsDT().Equals(setting));
       PrivateLabelDeviceDT restoredDevice = Stored.ComesBackEqual(device);
       restoredDevice.DeviceFile[2] = 8;
       Assert.False(device.Equals(restoredDevice));

@@ -12,7 +12,7 @@ namespace DataContainers.Tests
       {
         Completed = true, CompletedDate = new DateTime(2024, 2, 3), CreationDate = new DateTime(2024, 1, 3),
         DueDate = new DateTime(2024, 2, 1), LastUpdate = new DateTime(2024, 2, 4), ReminderText = "Call patient",
-        EntityId = "R-1", Duration = 30, Increment = 7, CreatedByGuid = Guid.NewGuid(), Deleted = true
+        EntityId = "R-1", Duration = 40000, Increment = 7, CreatedByGuid = Guid.NewGuid(), Deleted = true
       };
     }
 
@@ -28,6 +28,7 @@ namespace DataContainers.Tests
 
       Stored.ComesBackEqual(reminder);
       Stored.ComesBackEqual(note);
+      Stored.ComesBackEqual(new NoteDT { NoteType = 2, NoteGuid = note.NoteGuid });
     }
 
     [Fact]

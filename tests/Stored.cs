@@ -99,10 +99,26 @@ namespace DataContainers.Tests
     /// </summary>
     public static T Read<T>(T record, params object[] changes) where T : ISerializable
     {
+      return Construct(record, Layout(record, changes));
+    }
+
+    /// <summary>
+    /// Hands the very SerializationInfo that record writes, with the types that it declares, to the
+    /// reading constructor of its class.
+    /// </summary>
+    public static T ReadAsWritten<T>(T record) where T : ISerializable
+    {
+      SerializationInfo info = new SerializationInfo(record.GetType(), new FormatterConverter());
+      record.GetObjectData(info, Context);
+      return Construct(record, info);
+    }
+
+    private static T Construct<T>(T record, SerializationInfo info) where T : ISerializable
+    {
       try
       {
         return (T)Activator.CreateInstance(record.GetType(), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic,
-          null, new object[] { Layout(record, changes), Context }, null);
+          null, new object[] { info, Context }, null);
       }
       catch (TargetInvocationException e)
       {

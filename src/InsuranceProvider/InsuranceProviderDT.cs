@@ -77,7 +77,7 @@ namespace EncorePro.DAL.Interface.DataContainers.InsuranceProvider
             this.Active = info.GetBoolean("active");
             this.LastUpdate = info.GetDateTime("lastUpdate");
             this.PlanName = info.GetString("planName");
-            this.MaskReplacementMonths = info.GetInt16("maskReplacementMonths");
+            this.MaskReplacementMonths = info.GetInt32("maskReplacementMonths");
             this.MaskReplacementRate = info.GetString("maskReplacementRate");            
             break;
           }

@@ -86,7 +86,7 @@ namespace EncorePro.DAL.Interface.DataContainers.Interaction
             info.AddValue("serialNumber_LotNumber", this.SerialNumber_LotNumber);
             // The list is stored under "prescriptionHistories" and read back by casting to
             // IList<PrescriptionHistoryDT>.
-            info.AddValue("prescriptionHistories", this.PrescriptionHistories, typeof(PrescriptionHistoryDT));
+            info.AddValue("prescriptionHistories", this.PrescriptionHistories, typeof(IList<PrescriptionHistoryDT>));
             info.AddValue("prescritptionID", this.PrescriptionID);
         }
 

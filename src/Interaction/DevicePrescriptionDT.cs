@@ -33,8 +33,7 @@ namespace EncorePro.DAL.Interface.DataContainers.Interaction
         #region ISerializable Members
 
         /// <summary>
-        /// Base majors 1, 2 and 3 all go through DeserializeV1. A base major of 4, which is the
-        /// current base version, throws here.
+        /// Base majors 1 to 4 all go through DeserializeV1; 4 is the current base version.
         /// </summary>
         public DevicePrescriptionDT(SerializationInfo info, StreamingContext context) : base(info, context)
         {
@@ -45,6 +44,7 @@ namespace EncorePro.DAL.Interface.DataContainers.Interaction
                 case 1:
                 case 2:
                 case 3:
+                case 4:
                     DeserializeV1(info);
                     break;
 
@@ -70,7 +70,7 @@ namespace EncorePro.DAL.Interface.DataContainers.Interaction
             info.AddValue("unitModelNumber", this.UnitModelNumber, typeof(String));
             info.AddValue("checkSum", this.CheckSum);
             info.AddValue("deleted", this.Deleted, typeof(Boolean));
-            info.AddValue("prescriptionHistories", this.PrescriptionHistories, typeof(PrescriptionHistoryDT));
+            info.AddValue("prescriptionHistories", this.PrescriptionHistories, typeof(IList<PrescriptionHistoryDT>));
             info.AddValue("prescriptionSettings", this.PrescriptionSettings, typeof(IList<PrescriptionSettingsDT>));
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.Serialization;
 using System.Diagnostics.CodeAnalysis;
 
@@ -130,15 +131,16 @@ namespace EncorePro.DAL.Interface.DataContainers.Interaction
         #region IEquatable<HistogramDT> Members
 
         /// <summary>
-        /// Counter lists are compared with ==, so for reference types two separately loaded
-        /// histograms only match when they share the same list instance.
+        /// Counter lists are compared entry by entry, so two separately loaded histograms with the
+        /// same counters match.
         /// </summary>
         public bool Equals(HistogramDT other)
         {
             bool isSame = false;
             if (this.HistogramId == other.HistogramId && this.DeviceSessionId == other.DeviceSessionId
                 && this.Pressure == other.Pressure && this.HistogramPressureType == other.HistogramPressureType
-                && this.CounterValues == other.CounterValues)
+                && (this.CounterValues == other.CounterValues || (this.CounterValues != null && other.CounterValues != null
+                    && this.CounterValues.SequenceEqual(other.CounterValues))))
             {
                 isSame = true;
             }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.Serialization;
 using System.Text;
 using Encore.DataContainers;
@@ -479,7 +480,7 @@ namespace EncorePro.DAL.Interface.DataContainers.People
         && this.PatientGUID == other.PatientGUID
         && this.PatientMaritalStatus == other.PatientMaritalStatus
         && this.PCPEPGUID == other.PCPEPGUID
-        && this.Photo == other.Photo
+        && (this.Photo == other.Photo || (this.Photo != null && other.Photo != null && this.Photo.SequenceEqual(other.Photo)))
         && this.PostalCode == other.PostalCode
         && this.PrimaryInsuranceGroupNumber == other.PrimaryInsuranceGroupNumber
         && this.PrimaryInsuranceInsuranceProviderEPGUID == other.PrimaryInsuranceInsuranceProviderEPGUID

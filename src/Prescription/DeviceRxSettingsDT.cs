@@ -124,7 +124,7 @@ namespace EncorePro.DAL.Interface.DataContainers.Prescription
       // Values are compared by their ToString text, not by their runtime type. For example, int 5
       // and string "5" match on the value test, but ValueType must also match for the objects to
       // be equal.
-      if (this.SettingValue.ToString() == other.SettingValue.ToString()
+      if (this.SettingValue?.ToString() == other.SettingValue?.ToString()
         && this.ValueType == other.ValueType
         && this.SettingCode == other.SettingCode)
       {

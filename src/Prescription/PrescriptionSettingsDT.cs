@@ -130,7 +130,7 @@ namespace EncorePro.DAL.Interface.DataContainers.Prescription
       // match only if their text forms are the same.
       if ((this.PrescriptionSettingsDefinitionId == other.PrescriptionSettingsDefinitionId)
          && (this.PrescriptionId == other.PrescriptionId)
-         && (this.SettingValue.ToString() == other.SettingValue.ToString())
+         && (this.SettingValue?.ToString() == other.SettingValue?.ToString())
          && (this.SettingType == other.SettingType))
       {
         retVal = true;

@@ -125,11 +125,11 @@ namespace EncorePro.DAL.Interface.DataContainers.Reminder
     {
       Boolean retVal = false;
       // The nested ifs require every field to match. NoteText is compared with string.Equals, so
-      // it is case-sensitive and the method throws when this note's text is null.
+      // it is case-sensitive and two null texts count as equal.
       if(NoteType == other.NoteType)
         if(ToUserGuid.Equals(other.ToUserGuid))
           if(FromUserGuid.Equals(other.FromUserGuid))
-            if (NoteText.Equals(other.NoteText))
+            if (string.Equals(NoteText, other.NoteText))
               if (DateCreated.Equals(other.DateCreated))
                 if (NoteGuid.Equals(other.NoteGuid))
                   retVal = true;

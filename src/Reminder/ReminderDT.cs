@@ -110,10 +110,8 @@ namespace EncorePro.DAL.Interface.DataContainers.Reminder
           this.LastUpdate = info.GetDateTime("lastUpdate");
           this.ReminderText = info.GetString("reminderText");
           this.EntityId = info.GetString("entityId");
-          // Duration and Increment are read with GetInt16, which relies on the formatter
-          // converting the stored value into that range.
-          this.Duration = info.GetInt16("duration");
-          this.Increment = info.GetInt16("increment");
+          this.Duration = info.GetInt32("duration");
+          this.Increment = info.GetInt32("increment");
           this.CreatedByGuid = (Guid)info.GetValue("createdByGuid", typeof(Guid));
           // Only minor version 1 carries the deleted key. Every other minor value under major 1
           // reads as not deleted instead of failing on a missing key.
