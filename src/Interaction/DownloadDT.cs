@@ -336,9 +336,9 @@ namespace EncorePro.DAL.Interface.DataContainers.Interaction
                     this.Version = info.GetInt32("Version");
                     this.SerializedType = (StoredTherapyDataTypes)info.GetInt32("SerializedType");
                     this.TherapyData = (byte[])info.GetValue("TherapyData", typeof(byte[]));
-                    this.DeviceFirmwareVersion = (string)info.GetString("DeviceFirmwareVersion");
-                    this.DeviceModel = (string)info.GetString("DeviceModel");
-                    this.DeviceSerial = (string)info.GetString("DeviceSerial");
+                    this.DeviceFirmwareVersion = info.GetString("DeviceFirmwareVersion");
+                    this.DeviceModel = info.GetString("DeviceModel");
+                    this.DeviceSerial = info.GetString("DeviceSerial");
                     this.TransportSource = (TransportTypes)info.GetInt32("TransportSource");
                     int waveFormCount = info.GetInt32("WaveFormCount");
                     this.Channels = new Dictionary<uint,List<Channel>>();

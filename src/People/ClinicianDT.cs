@@ -114,7 +114,7 @@ namespace EncorePro.DAL.Interface.DataContainers.People
                     this.LastUpdate = info.GetDateTime("lastUpdate");
                     this.DateCreated = info.GetDateTime("dateCreated");
                     // Reads back the int written under "clinicianRole".
-                    this.ClinicianRole = (int)info.GetInt32("clinicianRole");
+                    this.ClinicianRole = info.GetInt32("clinicianRole");
                     break;
                 }
 
