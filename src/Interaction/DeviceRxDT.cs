@@ -111,10 +111,10 @@ namespace EncorePro.DAL.Interface.DataContainers.Interaction
         {
              // The outer version pair is read under the base class's own key names, so this switch
              // routes on the base layout, not on PRES_SCHEMA_VERSION_MAJOR.
-             int depotVersionMajor = info.GetInt32("schemaVersionMajor");
-                    int depotVersionMinor = info.GetInt32("schemaVersionMinor");
+             int schemaVersionMajor = info.GetInt32("schemaVersionMajor");
+                    int schemaVersionMinor = info.GetInt32("schemaVersionMinor");
 
-                    switch (depotVersionMajor)
+                    switch (schemaVersionMajor)
                     {
                         // Only base major 4 is accepted; any other stored base layout fails here
                         // before any prescription field is read.
@@ -123,8 +123,8 @@ namespace EncorePro.DAL.Interface.DataContainers.Interaction
                             break;
                         default:
                             throw new Exception("Invalid Schema Version, " +
-                                                depotVersionMajor + "." +
-                                                depotVersionMinor);
+                                                schemaVersionMajor + "." +
+                                                schemaVersionMinor);
                     }
         }
 

@@ -92,10 +92,10 @@ namespace EncorePro.DAL.Interface.DataContainers.Interaction
         public DeviceSessionDT(SerializationInfo info, StreamingContext context)
         {
             // The major version picks the key set to read; the minor is only reported on failure.
-            int depotVersionMajor = info.GetInt32("schemaVersionMajor");
-            int depotVersionMinor = info.GetInt32("schemaVersionMinor");
+            int schemaVersionMajor = info.GetInt32("schemaVersionMajor");
+            int schemaVersionMinor = info.GetInt32("schemaVersionMinor");
 
-            switch (depotVersionMajor)
+            switch (schemaVersionMajor)
             {
                 case (1):
                     this.DeviceSessionId = info.GetInt32("deviceSessionId");
@@ -104,8 +104,8 @@ namespace EncorePro.DAL.Interface.DataContainers.Interaction
                     this.SessionEndTime = info.GetDateTime("sessionEndTime");
                     // UnitMode is stored as its integer value, so renumbering UnitModes members
                     // changes what old records load as.
-                    int idx = info.GetInt32("unitMode");
-                    this.UnitMode = (UnitModes)idx;
+                    int unitMode = info.GetInt32("unitMode");
+                    this.UnitMode = (UnitModes)unitMode;
                     this.Histograms = (IList<HistogramDT>)info.GetValue("histograms", typeof(IList<HistogramDT>));
                     this.NonValuedEvents = (IList<NonValuedEventsDT>)info.GetValue("nonValuedEvents", typeof(IList<NonValuedEventsDT>));
                     this.ValuedEvents = (IList<ValuedEventsDT>)info.GetValue("valuedEvents", typeof(IList<ValuedEventsDT>));
@@ -113,8 +113,8 @@ namespace EncorePro.DAL.Interface.DataContainers.Interaction
                     break;
                 default:
                     throw new Exception("Invalid Schema Version, " +
-                                        depotVersionMajor + "." +
-                                        depotVersionMinor);
+                                        schemaVersionMajor + "." +
+                                        schemaVersionMinor);
             }
 
         }
@@ -136,8 +136,8 @@ namespace EncorePro.DAL.Interface.DataContainers.Interaction
             info.AddValue("sessionEndTime", this.SessionEndTime);
             // The enum is written as int to keep the stored form independent of the enum's type
             // name.
-            int idx = (int)this.UnitMode;
-            info.AddValue("unitMode", idx);
+            int unitMode = (int)this.UnitMode;
+            info.AddValue("unitMode", unitMode);
             info.AddValue("histograms", this.Histograms, typeof(IList<HistogramDT>));
             info.AddValue("nonValuedEvents", this.NonValuedEvents, typeof(IList<NonValuedEventsDT>));
             info.AddValue("valuedEvents", this.ValuedEvents, typeof(IList<ValuedEventsDT>));

@@ -123,27 +123,27 @@ namespace EncorePro.DAL.Interface.DataContainers.Interaction
             // The outer version is the base class's, not DOWNLOAD_SCHEMA_VERSION_MAJOR; majors 1
             // and 2 come from layouts that stored download keys directly, while 3 and 4 nest a
             // download version pair read by V3DeSerialization.
-            int depotVersionMajor = info.GetInt32("schemaVersionMajor");
-            int depotVersionMinor = info.GetInt32("schemaVersionMinor");
+            int schemaVersionMajor = info.GetInt32("schemaVersionMajor");
+            int schemaVersionMinor = info.GetInt32("schemaVersionMinor");
             
-            switch (depotVersionMajor)
+            switch (schemaVersionMajor)
             {
                 case 1:
                     this.V1DeSerialization(info);
                     break;
                 case 2:
-                    this.V2Deserialization(info, depotVersionMinor, depotVersionMajor);
+                    this.V2Deserialization(info, schemaVersionMinor, schemaVersionMajor);
                     break;
                 case 3:
                 // Majors 3 and 4 share one reader, so a base-version bump that does not change the
                 // download keys needs only a new case label here.
                 case 4:
-                    this.V3DeSerialization(info,depotVersionMinor,depotVersionMajor);
+                    this.V3DeSerialization(info,schemaVersionMinor,schemaVersionMajor);
                     break;
                 default:
                     throw new Exception("Invalid Schema Version, " +
-                                        depotVersionMajor + "." +
-                                        depotVersionMinor);
+                                        schemaVersionMajor + "." +
+                                        schemaVersionMinor);
             }
         }
 

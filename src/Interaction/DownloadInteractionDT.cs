@@ -100,10 +100,10 @@ namespace EncorePro.DAL.Interface.DataContainers.Interaction
         public DownloadInteractionDT(SerializationInfo info, StreamingContext context)
         {
             // The major version selects the key set; the minor is only used in the error text.
-            int depotVersionMajor = info.GetInt32("schemaVersionMajor");
-            int depotVersionMinor = info.GetInt32("schemaVersionMinor");
+            int schemaVersionMajor = info.GetInt32("schemaVersionMajor");
+            int schemaVersionMinor = info.GetInt32("schemaVersionMinor");
 
-            switch (depotVersionMajor)
+            switch (schemaVersionMajor)
             {
                 case 1:
                     
@@ -132,8 +132,8 @@ namespace EncorePro.DAL.Interface.DataContainers.Interaction
                     break;
                 default:
                     throw new Exception("Invalid Schema Version, " +
-                                        depotVersionMajor + "." +
-                                        depotVersionMinor);
+                                        schemaVersionMajor + "." +
+                                        schemaVersionMinor);
             }
         }
 

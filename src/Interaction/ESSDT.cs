@@ -43,10 +43,10 @@ namespace EncorePro.DAL.Interface.DataContainers.Interaction
         {
             // The outer version is the base class's; majors 1 to 3 predate the ESS version pair
             // and store only the questions key.
-            int depotVersionMajor = info.GetInt32("schemaVersionMajor");
-            int depotVersionMinor = info.GetInt32("schemaVersionMinor");
+            int schemaVersionMajor = info.GetInt32("schemaVersionMajor");
+            int schemaVersionMinor = info.GetInt32("schemaVersionMinor");
            
-            switch (depotVersionMajor)
+            switch (schemaVersionMajor)
             {
                 case 1:
                 case 2:
@@ -59,8 +59,8 @@ namespace EncorePro.DAL.Interface.DataContainers.Interaction
                     break;
                 default:
                     throw new Exception("Invalid Schema Version, " +
-                                        depotVersionMajor + "." +
-                                        depotVersionMinor);
+                                        schemaVersionMajor + "." +
+                                        schemaVersionMinor);
             }
         }
 

@@ -46,10 +46,10 @@ namespace EncorePro.DAL.Interface.DataContainers.Interaction
         protected ESSQuestionDT(SerializationInfo info, StreamingContext context)
         {
             // Only major 1 is understood; the minor is reported only when loading fails.
-            int depotVersionMajor = info.GetInt32("schemaVersionMajor");
-            int depotVersionMinor = info.GetInt32("schemaVersionMinor");
+            int schemaVersionMajor = info.GetInt32("schemaVersionMajor");
+            int schemaVersionMinor = info.GetInt32("schemaVersionMinor");
 
-            switch (depotVersionMajor)
+            switch (schemaVersionMajor)
             {
                 case 1:
                     QuestionNumber = info.GetInt32("questionNumber");
@@ -57,8 +57,8 @@ namespace EncorePro.DAL.Interface.DataContainers.Interaction
                     break;
                 default:
                     throw new Exception("Invalid Schema Version, " +
-                                        depotVersionMajor + "." +
-                                        depotVersionMinor);
+                                        schemaVersionMajor + "." +
+                                        schemaVersionMinor);
             }
         }
 
